@@ -370,8 +370,10 @@ namespace TOOL_ALL_IN_ONE
         
         private void DialogB_Click(object sender, EventArgs e)
         {
-            this.RomPathDialoger.ShowDialog();
-            this.RomPath.Text = this.RomPathDialoger.SelectedPath;
+            if (this.RomPathDialoger.ShowDialog() == DialogResult.OK)
+            {
+                this.RomPath.Text = this.RomPathDialoger.SelectedPath;
+            }
         }
         
         private void DownloadChinaB_Click(object sender, EventArgs e)
@@ -560,19 +562,30 @@ namespace TOOL_ALL_IN_ONE
                             }
                             else
                             {
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/adb.exe", (batFilePath ?? "") + "/adb.exe", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/fastboot.exe", (batFilePath ?? "") + "/fastboot.exe", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/AdbWinApi.dll", (batFilePath ?? "") + "/AdbWinApi.dll", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/AdbWinUsbApi.dll", (batFilePath ?? "") + "/AdbWinUsbApi.dll", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/libwinpthread-1.dll", (batFilePath ?? "") + "/libwinpthread-1.dll", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/dmtracedump.exe", (batFilePath ?? "") + "/dmtracedump.exe", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/etc1tool.exe", (batFilePath ?? "") + "/etc1tool.exe", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/hprof-conv.exe", (batFilePath ?? "") + "/hprof-conv.exe", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/make_f2fs.exe", (batFilePath ?? "") + "/make_f2fs.exe", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/mke2fs.conf", (batFilePath ?? "") + "/mke2fs.conf", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/mke2fs.exe", (batFilePath ?? "") + "/mke2fs.exe", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/source.properties", (batFilePath ?? "") + "/source.properties", true);
-                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/sqlite3.exe", (batFilePath ?? "") + "/sqlite3.exe", true);
+                                try
+                                {
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/adb.exe", (batFilePath ?? "") + "/adb.exe", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/fastboot.exe", (batFilePath ?? "") + "/fastboot.exe", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/AdbWinApi.dll", (batFilePath ?? "") + "/AdbWinApi.dll", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/AdbWinUsbApi.dll", (batFilePath ?? "") + "/AdbWinUsbApi.dll", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/libwinpthread-1.dll", (batFilePath ?? "") + "/libwinpthread-1.dll", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/dmtracedump.exe", (batFilePath ?? "") + "/dmtracedump.exe", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/etc1tool.exe", (batFilePath ?? "") + "/etc1tool.exe", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/hprof-conv.exe", (batFilePath ?? "") + "/hprof-conv.exe", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/make_f2fs.exe", (batFilePath ?? "") + "/make_f2fs.exe", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/mke2fs.conf", (batFilePath ?? "") + "/mke2fs.conf", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/mke2fs.exe", (batFilePath ?? "") + "/mke2fs.exe", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/source.properties", (batFilePath ?? "") + "/source.properties", true);
+                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/sqlite3.exe", (batFilePath ?? "") + "/sqlite3.exe", true);
+                                }
+                                catch (Exception)
+                                {
+                                    Interaction.MsgBox((object)"Error, unable to copy the platform tools to the rom folder");
+                                    this.FlashB.Enabled = true;
+                                    this.FlashB.Text = "Flash Rom";
+                                    MyProject.Forms.Main.Startloop();
+                                    return;
+                                }
                             }
                             if (MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/" + scriptForFlashing))
                             {
