@@ -4,7 +4,6 @@ namespace TOOL_ALL_IN_ONE
     using System.Diagnostics;
     using System.Windows.Forms;
     using Microsoft.VisualBasic;
-    using Microsoft.VisualBasic.CompilerServices;
     using TOOL_ALL_IN_ONE.My;
     
     [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
@@ -394,21 +393,21 @@ namespace TOOL_ALL_IN_ONE
             bool notFound = this.RomPath.Text == "";
             if (notFound)
             {
-                Interaction.MsgBox((object)"Error, chose a rom");
+                Interaction.MsgBox("Error, chose a rom");
                 this.FlashB.Enabled = true;
                 this.FlashB.Text = "Flash Rom";
                 MyProject.Forms.Main.Startloop();
             }
             else if (!MyProject.Computer.FileSystem.DirectoryExists(this.RomPath.Text))
             {
-                Interaction.MsgBox((object)"Error, the rom folder selected doesn't exist");
+                Interaction.MsgBox("Error, the rom folder selected doesn't exist");
                 this.FlashB.Enabled = true;
                 this.FlashB.Text = "Flash Rom";
                 MyProject.Forms.Main.Startloop();
             }
             else if (MyProject.Forms.Main.DeviceList.Items.Count > 1)
             {
-                Interaction.MsgBox((object)"Please unplug all android devices connected to this pc except the device where you want to flash the factory image");
+                Interaction.MsgBox("Please unplug all android devices connected to this pc except the device where you want to flash the factory image");
                 this.FlashB.Enabled = true;
                 this.FlashB.Text = "Flash Rom";
                 MyProject.Forms.Main.Startloop();
@@ -424,21 +423,21 @@ namespace TOOL_ALL_IN_ONE
                 deviceSerial = MyProject.Forms.Main.ReadDeviceInfo(1);
                 if ((deviceSerial ?? "") == "nodevice")
                 {
-                    Interaction.MsgBox((object)"No device selected, please choose a device!!!");
+                    Interaction.MsgBox("No device selected, please choose a device!!!");
                     this.FlashB.Enabled = true;
                     this.FlashB.Text = "Flash Rom";
                     MyProject.Forms.Main.Startloop();
                 }
                 else if ((deviceSerial ?? "") == "nodevicef")
                 {
-                    Interaction.MsgBox((object)"No device detected, please connect a device!!!");
+                    Interaction.MsgBox("No device detected, please connect a device!!!");
                     this.FlashB.Enabled = true;
                     this.FlashB.Text = "Flash Rom";
                     MyProject.Forms.Main.Startloop();
                 }
                 else if ((deviceSerial ?? "") == "Error")
                 {
-                    Interaction.MsgBox((object)"Error");
+                    Interaction.MsgBox("Error");
                     this.FlashB.Enabled = true;
                     this.FlashB.Text = "Flash Rom";
                     MyProject.Forms.Main.Startloop();
@@ -468,7 +467,7 @@ namespace TOOL_ALL_IN_ONE
                         rebootResultIsNo = (rebootResult ?? "") == ("no");
                         if (rebootResultIsNo)
                         {
-                            Interaction.MsgBox((object)("Seems your device is " + deviceState + " , in this mode you can't unlock the bootloader"));
+                            Interaction.MsgBox("Seems your device is " + deviceState + " , in this mode you can't unlock the bootloader");
                             this.FlashB.Enabled = true;
                             this.FlashB.Text = "Flash Rom";
                             MyProject.Forms.Main.Startloop();
@@ -485,7 +484,7 @@ namespace TOOL_ALL_IN_ONE
                             deviceStateIsAnyAbnormal = (deviceState ?? "") == ("offline") | (deviceState ?? "") == ("unauthorized") | (deviceState ?? "") == ("sideload");
                             if (deviceStateIsAnyAbnormal)
                             {
-                                Interaction.MsgBox((object)("Seems your device is " + deviceState + " , in this mode you can't unlock the bootloader"));
+                                Interaction.MsgBox("Seems your device is " + deviceState + " , in this mode you can't unlock the bootloader");
                                 this.FlashB.Enabled = true;
                                 this.FlashB.Text = "Flash Rom";
                                 MyProject.Forms.Main.Startloop();
@@ -493,7 +492,7 @@ namespace TOOL_ALL_IN_ONE
                             }
                             else
                             {
-                                Interaction.MsgBox((object)"Your phone is not in Adb or Fastboot mode");
+                                Interaction.MsgBox("Your phone is not in Adb or Fastboot mode");
                                 this.FlashB.Enabled = true;
                                 this.FlashB.Text = "Flash Rom";
                                 MyProject.Forms.Main.Startloop();
@@ -506,7 +505,7 @@ namespace TOOL_ALL_IN_ONE
                     modelIsEmpty = (modelOfThePhone ?? "") == ("") | (modelOfThePhone ?? "") == ("nodevicef") | (modelOfThePhone ?? "") == ("nodevice") | (modelOfThePhone ?? "") == ("Error");
                     if (modelIsEmpty)
                     {
-                        Interaction.MsgBox((object)"No device connected");
+                        Interaction.MsgBox("No device connected");
                         this.FlashB.Enabled = true;
                         this.FlashB.Text = "Flash Rom";
                         MyProject.Forms.Main.Startloop();
@@ -535,7 +534,7 @@ namespace TOOL_ALL_IN_ONE
                                 }
                                 else
                                 {
-                                    Interaction.MsgBox((object)"Error, unable to find the flash_all_except_data.bat or flash_all_except_storage.bat");
+                                    Interaction.MsgBox("Error, unable to find the flash_all_except_data.bat or flash_all_except_storage.bat");
                                     this.FlashB.Enabled = true;
                                     this.FlashB.Text = "Flash Rom";
                                     MyProject.Forms.Main.Startloop();
@@ -548,7 +547,7 @@ namespace TOOL_ALL_IN_ONE
                             }
                             else
                             {
-                                Interaction.MsgBox((object)"Error, unable to find the flash_all.bat");
+                                Interaction.MsgBox("Error, unable to find the flash_all.bat");
                                 this.FlashB.Enabled = true;
                                 this.FlashB.Text = "Flash Rom";
                                 MyProject.Forms.Main.Startloop();
@@ -580,7 +579,7 @@ namespace TOOL_ALL_IN_ONE
                                 }
                                 catch (Exception)
                                 {
-                                    Interaction.MsgBox((object)"Error, unable to copy the platform tools to the rom folder");
+                                    Interaction.MsgBox("Error, unable to copy the platform tools to the rom folder");
                                     this.FlashB.Enabled = true;
                                     this.FlashB.Text = "Flash Rom";
                                     MyProject.Forms.Main.Startloop();
@@ -592,7 +591,7 @@ namespace TOOL_ALL_IN_ONE
                             }
                             else
                             {
-                                Interaction.MsgBox((object)("Unable to find " + scriptForFlashing + " script, needed to flash the rom, please be sure you selected the right path"));
+                                Interaction.MsgBox("Unable to find " + scriptForFlashing + " script, needed to flash the rom, please be sure you selected the right path");
                                 this.FlashB.Enabled = true;
                                 this.FlashB.Text = "Flash Rom";
                                 MyProject.Forms.Main.Startloop();
@@ -603,7 +602,7 @@ namespace TOOL_ALL_IN_ONE
                             flashInfo.WorkingDirectory = batFilePath;
                             flashInfo.WindowStyle = ProcessWindowStyle.Normal;
                             Process.Start(flashInfo);
-                            this.FlashB.Enabled = Conversions.ToBoolean("true");
+                            this.FlashB.Enabled = true;
                             this.FlashB.Text = "Flash Rom";
                             MyProject.Forms.Main.Startloop();
                         }
