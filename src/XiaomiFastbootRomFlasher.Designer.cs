@@ -390,8 +390,7 @@ namespace TOOL_ALL_IN_ONE
             MyProject.Forms.Main.Closeloop();
             this.FlashB.Enabled = false;
             this.FlashB.Text = "Flashing...";
-            bool notFound = this.RomPath.Text == "";
-            if (notFound)
+            if (this.RomPath.Text == "")
             {
                 Interaction.MsgBox("Error, chose a rom");
                 this.FlashB.Enabled = true;
@@ -421,21 +420,21 @@ namespace TOOL_ALL_IN_ONE
                 string batFilePath;
                 string bat;
                 deviceSerial = MyProject.Forms.Main.ReadDeviceInfo(1);
-                if ((deviceSerial ?? "") == "nodevice")
+                if (deviceSerial == "nodevice")
                 {
                     Interaction.MsgBox("No device selected, please choose a device!!!");
                     this.FlashB.Enabled = true;
                     this.FlashB.Text = "Flash Rom";
                     MyProject.Forms.Main.Startloop();
                 }
-                else if ((deviceSerial ?? "") == "nodevicef")
+                else if (deviceSerial == "nodevicef")
                 {
                     Interaction.MsgBox("No device detected, please connect a device!!!");
                     this.FlashB.Enabled = true;
                     this.FlashB.Text = "Flash Rom";
                     MyProject.Forms.Main.Startloop();
                 }
-                else if ((deviceSerial ?? "") == "Error")
+                else if (deviceSerial == "Error")
                 {
                     Interaction.MsgBox("Error");
                     this.FlashB.Enabled = true;
@@ -445,27 +444,17 @@ namespace TOOL_ALL_IN_ONE
                 else
                 {
                     deviceState = MyProject.Forms.Main.ReadDeviceInfo(2);
-                    bool deviceStateIsOfflineOrUnauthorized;
-                    deviceStateIsOfflineOrUnauthorized = (deviceState ?? "") == ("adb offline") | (deviceState ?? "") == ("adb unauthorized");
-                    if (deviceStateIsOfflineOrUnauthorized)
+                    if (deviceState == "adb offline" || deviceState == "adb unauthorized")
                     {
-                        AdbState OfflineCheck;
-                        OfflineCheck = new AdbState();
-                        deviceState = OfflineCheck.Check(deviceSerial);
+                        deviceState = new AdbState().Check(deviceSerial);
                     }
-                    bool deviceStateIsAdbDeviceOrAdbRecovery;
-                    deviceStateIsAdbDeviceOrAdbRecovery = (deviceState ?? "") == ("adb device") | (deviceState ?? "") == ("adb recovery");
-                    if (deviceStateIsAdbDeviceOrAdbRecovery)
+                    if (deviceState == "adb device" || deviceState == "adb recovery")
                     {
                         FastbootRebooter Reboot;
                         Reboot = new FastbootRebooter();
                         Reboot.ValueAssign(deviceSerial);
                         Reboot.ShowDialog();
-                        string rebootResult;
-                        rebootResult = Reboot.Chooser();
-                        bool rebootResultIsNo;
-                        rebootResultIsNo = (rebootResult ?? "") == ("no");
-                        if (rebootResultIsNo)
+                        if (Reboot.Chooser() == "no")
                         {
                             Interaction.MsgBox("Seems your device is " + deviceState + " , in this mode you can't unlock the bootloader");
                             this.FlashB.Enabled = true;
@@ -476,13 +465,9 @@ namespace TOOL_ALL_IN_ONE
                     }
                     else
                     {
-                        bool deviceStateIsFastboot;
-                        deviceStateIsFastboot = (deviceState ?? "") == ("fastboot");
-                        if (!deviceStateIsFastboot)
+                        if (deviceState != "fastboot")
                         {
-                            bool deviceStateIsAnyAbnormal;
-                            deviceStateIsAnyAbnormal = (deviceState ?? "") == ("offline") | (deviceState ?? "") == ("unauthorized") | (deviceState ?? "") == ("sideload");
-                            if (deviceStateIsAnyAbnormal)
+                            if (deviceState == "offline" || deviceState == "unauthorized" || deviceState == "sideload")
                             {
                                 Interaction.MsgBox("Seems your device is " + deviceState + " , in this mode you can't unlock the bootloader");
                                 this.FlashB.Enabled = true;
@@ -501,9 +486,7 @@ namespace TOOL_ALL_IN_ONE
                         }
                     }
                     modelOfThePhone = MyProject.Forms.Main.ReadDeviceInfo(3);
-                    bool modelIsEmpty;
-                    modelIsEmpty = (modelOfThePhone ?? "") == ("") | (modelOfThePhone ?? "") == ("nodevicef") | (modelOfThePhone ?? "") == ("nodevice") | (modelOfThePhone ?? "") == ("Error");
-                    if (modelIsEmpty)
+                    if (string.IsNullOrEmpty(modelOfThePhone) || modelOfThePhone == "nodevicef" || modelOfThePhone == "nodevice" || modelOfThePhone == "Error")
                     {
                         Interaction.MsgBox("No device connected");
                         this.FlashB.Enabled = true;
@@ -514,15 +497,14 @@ namespace TOOL_ALL_IN_ONE
                     else
                     {
                         {
-                            bool tmpmodelcorrectCheck;
                             scriptForFlashing = "flash_all.bat";
                             batFilePath = this.RomPath.Text;
 
-                            if (this.AllR.Checked == true)
+                            if (this.AllR.Checked)
                             {
                                 scriptForFlashing = "flash_all.bat";
                             }
-                            else if (AllDataR.Checked == true)
+                            else if (this.AllDataR.Checked)
                             {
                                 if (MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/flash_all_except_data.bat"))
                                 {
@@ -554,12 +536,7 @@ namespace TOOL_ALL_IN_ONE
                                 return;
                             }
 
-                            tmpmodelcorrectCheck = MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/adb.exe") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/fastboot.exe") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/AdbWinApi.dll") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/AdbWinUsbApi.dll") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/libwinpthread-1.dll") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/dmtracedump.exe") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/etc1tool.exe") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/hprof-conv.exe") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/make_f2fs.exe") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/mke2fs.conf") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/mke2fs.exe") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/source.properties") & MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/sqlite3.exe");
-                            if (tmpmodelcorrectCheck)
-                            {
-
-                            }
-                            else
+                            if (!(MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/adb.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/fastboot.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/AdbWinApi.dll") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/AdbWinUsbApi.dll") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/libwinpthread-1.dll") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/dmtracedump.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/etc1tool.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/hprof-conv.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/make_f2fs.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/mke2fs.conf") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/mke2fs.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/source.properties") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/sqlite3.exe")))
                             {
                                 try
                                 {
@@ -586,10 +563,7 @@ namespace TOOL_ALL_IN_ONE
                                     return;
                                 }
                             }
-                            if (MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/" + scriptForFlashing))
-                            {
-                            }
-                            else
+                            if (!MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/" + scriptForFlashing))
                             {
                                 Interaction.MsgBox("Unable to find " + scriptForFlashing + " script, needed to flash the rom, please be sure you selected the right path");
                                 this.FlashB.Enabled = true;
