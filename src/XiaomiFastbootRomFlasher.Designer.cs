@@ -496,91 +496,88 @@ namespace TOOL_ALL_IN_ONE
                     }
                     else
                     {
+                        scriptForFlashing = "flash_all.bat";
+                        batFilePath = this.RomPath.Text;
+
+                        if (this.AllR.Checked)
                         {
                             scriptForFlashing = "flash_all.bat";
-                            batFilePath = this.RomPath.Text;
-
-                            if (this.AllR.Checked)
+                        }
+                        else if (this.AllDataR.Checked)
+                        {
+                            if (MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/flash_all_except_data.bat"))
                             {
-                                scriptForFlashing = "flash_all.bat";
+                                scriptForFlashing = "flash_all_except_data.bat";
                             }
-                            else if (this.AllDataR.Checked)
+                            else if (MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/flash_all_except_storage.bat"))
                             {
-                                if (MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/flash_all_except_data.bat"))
-                                {
-                                    scriptForFlashing = "flash_all_except_data.bat";
-                                }
-                                else if (MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/flash_all_except_storage.bat"))
-                                {
-                                    scriptForFlashing = "flash_all_except_storage.bat";
-                                }
-                                else
-                                {
-                                    Interaction.MsgBox("Error, unable to find the flash_all_except_data.bat or flash_all_except_storage.bat");
-                                    this.FlashB.Enabled = true;
-                                    this.FlashB.Text = "Flash Rom";
-                                    MyProject.Forms.Main.Startloop();
-                                    return;
-                                }
-                            }
-                            else if (MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/flash_all.bat"))
-                            {
-                                scriptForFlashing = "flash_all.bat";
+                                scriptForFlashing = "flash_all_except_storage.bat";
                             }
                             else
                             {
-                                Interaction.MsgBox("Error, unable to find the flash_all.bat");
+                                Interaction.MsgBox("Error, unable to find the flash_all_except_data.bat or flash_all_except_storage.bat");
                                 this.FlashB.Enabled = true;
                                 this.FlashB.Text = "Flash Rom";
                                 MyProject.Forms.Main.Startloop();
                                 return;
                             }
-
-                            if (!(MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/adb.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/fastboot.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/AdbWinApi.dll") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/AdbWinUsbApi.dll") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/libwinpthread-1.dll") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/dmtracedump.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/etc1tool.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/hprof-conv.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/make_f2fs.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/mke2fs.conf") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/mke2fs.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/source.properties") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/sqlite3.exe")))
-                            {
-                                try
-                                {
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/adb.exe", (batFilePath ?? "") + "/adb.exe", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/fastboot.exe", (batFilePath ?? "") + "/fastboot.exe", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/AdbWinApi.dll", (batFilePath ?? "") + "/AdbWinApi.dll", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/AdbWinUsbApi.dll", (batFilePath ?? "") + "/AdbWinUsbApi.dll", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/libwinpthread-1.dll", (batFilePath ?? "") + "/libwinpthread-1.dll", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/dmtracedump.exe", (batFilePath ?? "") + "/dmtracedump.exe", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/etc1tool.exe", (batFilePath ?? "") + "/etc1tool.exe", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/hprof-conv.exe", (batFilePath ?? "") + "/hprof-conv.exe", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/make_f2fs.exe", (batFilePath ?? "") + "/make_f2fs.exe", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/mke2fs.conf", (batFilePath ?? "") + "/mke2fs.conf", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/mke2fs.exe", (batFilePath ?? "") + "/mke2fs.exe", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/source.properties", (batFilePath ?? "") + "/source.properties", true);
-                                    MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/sqlite3.exe", (batFilePath ?? "") + "/sqlite3.exe", true);
-                                }
-                                catch (Exception)
-                                {
-                                    Interaction.MsgBox("Error, unable to copy the platform tools to the rom folder");
-                                    this.FlashB.Enabled = true;
-                                    this.FlashB.Text = "Flash Rom";
-                                    MyProject.Forms.Main.Startloop();
-                                    return;
-                                }
-                            }
-                            if (!MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/" + scriptForFlashing))
-                            {
-                                Interaction.MsgBox("Unable to find " + scriptForFlashing + " script, needed to flash the rom, please be sure you selected the right path");
-                                this.FlashB.Enabled = true;
-                                this.FlashB.Text = "Flash Rom";
-                                MyProject.Forms.Main.Startloop();
-                                return;
-                            }
-                            bat = "/ctitle Xiaomi Fastboot Rom Flasher & @echo off && " + scriptForFlashing;
-                            ProcessStartInfo flashInfo = new ProcessStartInfo("cmd.exe", bat);
-                            flashInfo.WorkingDirectory = batFilePath;
-                            flashInfo.WindowStyle = ProcessWindowStyle.Normal;
-                            Process.Start(flashInfo);
+                        }
+                        else if (MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/flash_all.bat"))
+                        {
+                            scriptForFlashing = "flash_all.bat";
+                        }
+                        else
+                        {
+                            Interaction.MsgBox("Error, unable to find the flash_all.bat");
                             this.FlashB.Enabled = true;
                             this.FlashB.Text = "Flash Rom";
                             MyProject.Forms.Main.Startloop();
+                            return;
                         }
 
+                        if (!(MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/adb.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/fastboot.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/AdbWinApi.dll") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/AdbWinUsbApi.dll") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/libwinpthread-1.dll") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/dmtracedump.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/etc1tool.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/hprof-conv.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/make_f2fs.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/mke2fs.conf") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/mke2fs.exe") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/source.properties") && MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/sqlite3.exe")))
+                        {
+                            try
+                            {
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/adb.exe", (batFilePath ?? "") + "/adb.exe", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/fastboot.exe", (batFilePath ?? "") + "/fastboot.exe", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/AdbWinApi.dll", (batFilePath ?? "") + "/AdbWinApi.dll", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/AdbWinUsbApi.dll", (batFilePath ?? "") + "/AdbWinUsbApi.dll", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/libwinpthread-1.dll", (batFilePath ?? "") + "/libwinpthread-1.dll", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/dmtracedump.exe", (batFilePath ?? "") + "/dmtracedump.exe", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/etc1tool.exe", (batFilePath ?? "") + "/etc1tool.exe", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/hprof-conv.exe", (batFilePath ?? "") + "/hprof-conv.exe", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/make_f2fs.exe", (batFilePath ?? "") + "/make_f2fs.exe", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/mke2fs.conf", (batFilePath ?? "") + "/mke2fs.conf", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/mke2fs.exe", (batFilePath ?? "") + "/mke2fs.exe", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/source.properties", (batFilePath ?? "") + "/source.properties", true);
+                                MyProject.Computer.FileSystem.CopyFile(Application.StartupPath + "/sqlite3.exe", (batFilePath ?? "") + "/sqlite3.exe", true);
+                            }
+                            catch (Exception)
+                            {
+                                Interaction.MsgBox("Error, unable to copy the platform tools to the rom folder");
+                                this.FlashB.Enabled = true;
+                                this.FlashB.Text = "Flash Rom";
+                                MyProject.Forms.Main.Startloop();
+                                return;
+                            }
+                        }
+                        if (!MyProject.Computer.FileSystem.FileExists((batFilePath ?? "") + "/" + scriptForFlashing))
+                        {
+                            Interaction.MsgBox("Unable to find " + scriptForFlashing + " script, needed to flash the rom, please be sure you selected the right path");
+                            this.FlashB.Enabled = true;
+                            this.FlashB.Text = "Flash Rom";
+                            MyProject.Forms.Main.Startloop();
+                            return;
+                        }
+                        bat = "/ctitle Xiaomi Fastboot Rom Flasher & @echo off && " + scriptForFlashing;
+                        ProcessStartInfo flashInfo = new ProcessStartInfo("cmd.exe", bat);
+                        flashInfo.WorkingDirectory = batFilePath;
+                        flashInfo.WindowStyle = ProcessWindowStyle.Normal;
+                        Process.Start(flashInfo);
+                        this.FlashB.Enabled = true;
+                        this.FlashB.Text = "Flash Rom";
+                        MyProject.Forms.Main.Startloop();
                     }
                 }
             }
